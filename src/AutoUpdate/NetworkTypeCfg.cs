@@ -24,7 +24,7 @@ namespace AutoUpdate
             string dir = System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
             string fullpath = string.Format("{0}\\network.ini", dir);
             // The file is named .ini but holds XML from the serializer, not ini sections.
-            string xml = XMLSerializer.Serialize<List<NetworkEntry>>(cfg);
+            string xml = Tools.Serialize<List<NetworkEntry>>(cfg);
 
             StreamWriter writer = new StreamWriter(fullpath);
             writer.WriteLine(xml);
@@ -48,7 +48,7 @@ namespace AutoUpdate
                     reader = new StreamReader(fullpath);
                     string text = reader.ReadToEnd();
 
-                    entry = XMLSerializer.Deserialize<List<NetworkEntry>>(text);
+                    entry = Tools.Deserialize<List<NetworkEntry>>(text);
                 }
                 catch (Exception)
                 {

@@ -160,7 +160,7 @@ namespace Best.EMS.Client.AutoUpdate
                 objReader = new StreamReader(userConfigPath);
                 string sLine;
                 sLine = objReader.ReadToEnd();
-                UserConfig o = XMLSerializer.Deserialize<UserConfig>(sLine);
+                UserConfig o = Tools.Deserialize<UserConfig>(sLine);
                 return o;
             }
             catch (Exception exp)
