@@ -738,7 +738,7 @@ namespace Best.EMS.Client.AutoUpdate
             {
                 string s1 = arr[i];
 
-                string s2 = System.Web.HttpUtility.UrlEncode(s1, Encoding.GetEncoding("gb2312"));
+                string s2 = i == 0 ? s1 : System.Web.HttpUtility.UrlEncode(s1, Encoding.GetEncoding("gb2312"));//主机和端口不编码
                 sb.Append(s2);
                 if (i != arr.Length - 1)
                 {
