@@ -67,7 +67,7 @@ namespace AutoUpdate
 
         /// <summary>
         /// Falls back to the first entry when the key is unknown, so the first entry in the file
-        /// acts as the default.
+        /// acts as the default; null when there is no entry.
         /// </summary>
         public static string GetMainAppNetworkValue(string key)
         {
@@ -81,7 +81,7 @@ namespace AutoUpdate
             {
                 //如果没有找到配置，取默认配置，如果没有默认配置
                 //要么默认配置未加载，要么默认配置不存在
-                return instance[0].MainAppNetwork;
+                return instance.Count > 0 ? instance[0].MainAppNetwork : null;
             }
 
             return entry.MainAppNetwork;
@@ -102,7 +102,7 @@ namespace AutoUpdate
             {
                 //如果没有找到配置，取默认配置，如果没有默认配置
                 //要么默认配置未加载，要么默认配置不存在
-                return instance[0].AutoUpdateNetwork;
+                return instance.Count > 0 ? instance[0].AutoUpdateNetwork : null;
             }
 
             return entry.AutoUpdateNetwork;

@@ -1,6 +1,7 @@
 // Stand-in for the update server, which can't be had here: the SOAP service getBatchSysAutoUpdate
 // (with the updater's own proxy types) and the web folder of zips, on HttpListener at 127.0.0.1.
-// Every file under the publish folder is offered; its zip holds the file as its one entry.
+// Every file under the publish folder is offered; its zip holds the file as its one entry. A file
+// named <name>.zip is the archive of <name> made beforehand and is served as it stands.
 // Usage: UpdateServer.exe <port> <publish folder>
 using System;
 using System.Collections.Generic;
@@ -106,7 +107,8 @@ namespace UpdateServer
             List<sysAutoUpdateVo> files = new List<sysAutoUpdateVo>();
             foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
             {
-                string filePath = file.Substring(folder.Length).Replace(Path.DirectorySeparatorChar, '\\');
+                string published = file.Substring(folder.Length).Replace(Path.DirectorySeparatorChar, '\\');
+                string filePath = published.EndsWith(".zip") ? published.Substring(0, published.Length - 4) : published;
                 byte[] zip = Zip(file);
                 string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(zip)).Replace("-", "").ToLowerInvariant();
                 if (Array.Exists(known, k => k.filePath == filePath && k.udf1 == md5 && k.operate != operateType.DELETE))
@@ -116,7 +118,7 @@ namespace UpdateServer
                 files.Add(new sysAutoUpdateVo()
                 {
                     filePath = filePath,
-                    downAddress = filePath.Substring(1).Replace('\\', '/'),
+                    downAddress = published.Substring(1).Replace('\\', '/'),
                     fileSize = zip.Length,
                     fileSizeSpecified = true,
                     udf1 = md5,
@@ -126,7 +128,8 @@ namespace UpdateServer
             }
             foreach (sysAutoUpdateVo k in known)
             {
-                if (k.operate != operateType.DELETE && !File.Exists(folder + k.filePath.Replace('\\', Path.DirectorySeparatorChar)))
+                string local = folder + k.filePath.Replace('\\', Path.DirectorySeparatorChar);
+                if (k.operate != operateType.DELETE && !File.Exists(local) && !File.Exists(local + ".zip"))
                 {
                     files.Add(new sysAutoUpdateVo() { filePath = k.filePath, operationType = "DELETE" });
                 }
@@ -154,6 +157,10 @@ namespace UpdateServer
         /// <summary>The same bytes on every call while the file is unchanged.</summary>
         private static byte[] Zip(string file)
         {
+            if (file.EndsWith(".zip"))
+            {
+                return File.ReadAllBytes(file);
+            }
             MemoryStream output = new MemoryStream();
             using (ZipArchive archive = new ZipArchive(output, ZipArchiveMode.Create))
             {

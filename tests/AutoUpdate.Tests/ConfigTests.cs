@@ -36,10 +36,14 @@ namespace AutoUpdate.Tests
         }
 
         [Fact]
-        public void UnreadableNetworkCfgGivesAnEmptyList()
+        public void UnreadableNetworkCfgGivesAnEmptyListAndNoNetwork()
         {
             File.WriteAllText(NetworkIni, "[network]\nkey=value\n");
             Assert.Empty(NetworkTypeCfg.LoadNetworkCfg());
+
+            NetworkTypeCfg.instance = null;
+            Assert.Null(NetworkTypeCfg.GetMainAppNetworkValue("外网"));
+            Assert.Null(NetworkTypeCfg.GetUpdateNetworkValue("外网"));
         }
 
         [Fact]

@@ -129,6 +129,20 @@ namespace AutoUpdate.Tests
             Assert.DoesNotContain(Records(), r => r.filePath == @"\新文件.txt");
         }
 
+        [Fact]
+        public void ACorruptArchiveFailsAndLeavesTheOldFileInPlace()
+        {
+            Deploy(live + "services/", live + "files/");
+            File.Delete(Path.Combine(publish, "sub", "changed.txt"));
+            File.WriteAllText(Path.Combine(publish, "sub", "changed.txt.zip"), "不是压缩包");
+            int presses;
+
+            Run(out presses);
+
+            Assert.Equal("v1", Read("sub/changed.txt"));
+            Assert.Equal("0123456789abcdef0123456789abcdef", Records().Find(r => r.filePath == @"\sub\changed.txt").udf1);
+        }
+
         /// <summary>
         /// Express.exe.config with the two addresses; sub/changed.txt and gone.txt as an earlier
         /// update left them, recorded in xml/AutoUpdateConfig.xml.

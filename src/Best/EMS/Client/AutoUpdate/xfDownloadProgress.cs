@@ -165,6 +165,9 @@ namespace Best.EMS.Client.AutoUpdate
             }
             catch (Exception exp)
             {
+            }
+            finally
+            {
                 if (objReader != null)
                     objReader.Close();
             }
@@ -236,6 +239,7 @@ namespace Best.EMS.Client.AutoUpdate
                 }
                 catch (Exception ex)
                 {
+                    loFiles = new List<SysAutoUpdate>();
                 }
             }
             return loFiles;
@@ -344,9 +348,10 @@ namespace Best.EMS.Client.AutoUpdate
                 return;
             }
 
-            if (clientDownload != null)
+            WebClient client = clientDownload;
+            if (client != null)
             {
-                clientDownload.CancelAsync();
+                client.CancelAsync();
             }
             evtDownload.Set();
             evtPerDonwload.Set();
@@ -479,7 +484,7 @@ namespace Best.EMS.Client.AutoUpdate
                     nDownloadedTotal += file.fileSize;
 
                     if (nDownloadedTotal == total)
-                        SetProcessBar(100, (int)(nDownloadedTotal * 100 / total));
+                        SetProcessBar(100, 100);
                     else
                         SetProcessBar(0, (int)(nDownloadedTotal * 100 / total));
 
@@ -511,7 +516,8 @@ namespace Best.EMS.Client.AutoUpdate
                         if (!(file.filePath.Contains("ICSharpCode.SharpZipLib") ||
                                 file.filePath.Contains("AutoUpdate")))
                         {
-                            if (File.Exists(fileName))//备份旧文件
+                            bool backup = File.Exists(fileName);
+                            if (backup)//备份旧文件
                             {
                                 if (File.Exists(temspath + ".old"))
                                 {
@@ -526,11 +532,17 @@ namespace Best.EMS.Client.AutoUpdate
                             }
                             catch (Exception ex1)
                             {
+                                File.Delete(fileName);
+                                if (backup)//还原旧文件
+                                {
+                                    File.Move(temspath + ".old", fileName);
+                                }
                                 SetFail(file);
                                 return;
                             }
                         }
-                        if (!file.filePath.Contains("AutoUpdate"))
+                        if (!(file.filePath.Contains("ICSharpCode.SharpZipLib") ||
+                                file.filePath.Contains("AutoUpdate")))
                         {
                             File.Delete(fileName + ".tmp");
                         }
@@ -633,7 +645,7 @@ namespace Best.EMS.Client.AutoUpdate
 
         private void OnDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            double iTemp = (nDownloadedTotal + e.BytesReceived) * 100 / total;
+            double iTemp = total > 0 ? (nDownloadedTotal + e.BytesReceived) * 100 / total : e.ProgressPercentage;
             int i = int.Parse(iTemp.ToString());
             SetProcessBar(e.ProgressPercentage, i);
 
