@@ -391,10 +391,10 @@ namespace Best.EMS.Client.AutoUpdate {
                 return this.updatedTimeField;
             }
             set {
-                updatedTimeFieldSpecified =  (value == new System.DateTime(1, 1, 1))?false:true;
+                updatedTimeFieldSpecified =  (value == System.DateTime.MinValue)?false:true;
                 // createdTime is read at the moment of assignment, so set it before updatedTime or
                 // the copy takes an empty date.
-                this.updatedTimeField = value == new System.DateTime(1, 1, 1) ? createdTime : value;
+                this.updatedTimeField = value == System.DateTime.MinValue ? createdTime : value;
             }
         }
 
