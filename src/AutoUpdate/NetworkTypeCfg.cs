@@ -114,13 +114,12 @@ namespace AutoUpdate
         /// </summary>
         public static NetworkEntry GetByKey(string key)
         {
-            NetworkEntry entry = instance.Find(
+            return instance.Find(
                   (NetworkEntry item) =>
                   {
                       return item.Key == key;
                   }
                   );
-            return entry;
         }
 
         /// <summary>

@@ -13,8 +13,7 @@ namespace AutoUpdate
             using (StringReader sr = new StringReader(s))
             {
                 XmlSerializer xr = new XmlSerializer(type);
-                object obj = xr.Deserialize(sr);
-                return obj;
+                return xr.Deserialize(sr);
             }
         }
 
@@ -24,14 +23,11 @@ namespace AutoUpdate
         /// </summary>
         public static T Deserialize<T>(string value)
           where T : class
-        {	// Note: "T : class" added because of as-reference.
-            Type xstype = typeof(T);
-            XmlSerializer ser = new XmlSerializer(xstype);
+        {
+            XmlSerializer ser = new XmlSerializer(typeof(T));
 
             StringReader sr = new StringReader(value);
-            object o = ser.Deserialize(sr);
-
-            return o as T;
+            return ser.Deserialize(sr) as T;
         }
 
         public static string Serialize<T>(T t)

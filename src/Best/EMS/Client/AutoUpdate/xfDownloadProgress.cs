@@ -67,8 +67,7 @@ namespace Best.EMS.Client.AutoUpdate
             //图片信息
             try
             {
-                FileStream fs;
-                fs = new FileStream(Application.StartupPath + @"\PIC\autoupdate.jpg", FileMode.Open, FileAccess.Read);
+                FileStream fs = new FileStream(Application.StartupPath + @"\PIC\autoupdate.jpg", FileMode.Open, FileAccess.Read);
                 int Length = (int)fs.Length;
                 byte[] b = new byte[Length];
                 fs.Read(b, 0, Length);
@@ -158,10 +157,7 @@ namespace Best.EMS.Client.AutoUpdate
             try
             {
                 objReader = new StreamReader(userConfigPath);
-                string sLine;
-                sLine = objReader.ReadToEnd();
-                UserConfig o = Tools.Deserialize<UserConfig>(sLine);
-                return o;
+                return Tools.Deserialize<UserConfig>(objReader.ReadToEnd());
             }
             catch (Exception exp)
             {
@@ -645,9 +641,8 @@ namespace Best.EMS.Client.AutoUpdate
 
         private void OnDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            double iTemp = total > 0 ? (nDownloadedTotal + e.BytesReceived) * 100 / total : e.ProgressPercentage;
-            int i = int.Parse(iTemp.ToString());
-            SetProcessBar(e.ProgressPercentage, i);
+            int totalPercentage = (int)(total > 0 ? (nDownloadedTotal + e.BytesReceived) * 100 / total : e.ProgressPercentage);
+            SetProcessBar(e.ProgressPercentage, totalPercentage);
 
         }
 
