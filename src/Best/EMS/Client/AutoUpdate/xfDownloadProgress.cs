@@ -38,7 +38,7 @@ namespace Best.EMS.Client.AutoUpdate
         private WebClient clientDownload;
 
         private ManualResetEvent evtDownload;
-        private ManualResetEvent evtPerDonwload;
+        private ManualResetEvent evtPerDownload;
         private bool isFinished = false;
 
 
@@ -350,7 +350,7 @@ namespace Best.EMS.Client.AutoUpdate
                 client.CancelAsync();
             }
             evtDownload.Set();
-            evtPerDonwload.Set();
+            evtPerDownload.Set();
             //变更正常的软件
             if (alSuccessDownFile.Count > 0)
             {
@@ -386,7 +386,7 @@ namespace Best.EMS.Client.AutoUpdate
         }
         private void ProcDownload()
         {
-            evtPerDonwload = new ManualResetEvent(false);
+            evtPerDownload = new ManualResetEvent(false);
             //计算总共需要下载的大小
             foreach (SysAutoUpdate f in downloadFileList)
             {
@@ -413,7 +413,7 @@ namespace Best.EMS.Client.AutoUpdate
                 clientDownload.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(OnDownloadProgressChanged);
                 clientDownload.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(OnDownloadFileCompleted);
 
-                evtPerDonwload.Reset();
+                evtPerDownload.Reset();
                 string address = EncodingUrlToGb2312(_downFileAddress + file.downAddress);
                 string localfilepath = AppDomain.CurrentDomain.BaseDirectory + file.filePath + ".tmp";
                 var dir = Path.GetDirectoryName(localfilepath);
@@ -424,7 +424,7 @@ namespace Best.EMS.Client.AutoUpdate
                 try
                 {
                     clientDownload.DownloadFileAsync(new Uri(address + "?rt=" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".asp"), localfilepath, file);
-                    evtPerDonwload.WaitOne();
+                    evtPerDownload.WaitOne();
                 }
                 catch (Exception)
                 {
@@ -502,25 +502,25 @@ namespace Best.EMS.Client.AutoUpdate
                     if (file.udf1 == md5)//比较md5
                     {
 
-                        string oldFileName = AppDomain.CurrentDomain.BaseDirectory + strOldFileDirName;
-                        if (!Directory.Exists(oldFileName))
+                        string oldFileDir = AppDomain.CurrentDomain.BaseDirectory + strOldFileDirName;
+                        if (!Directory.Exists(oldFileDir))
                         {
-                            Directory.CreateDirectory(oldFileName);
+                            Directory.CreateDirectory(oldFileDir);
                         }
-                        string temspath = oldFileName + file.filePath;
-                        CheckFileDirIsExist(temspath);
+                        string oldFilePath = oldFileDir + file.filePath;
+                        CheckFileDirIsExist(oldFilePath);
                         if (!(file.filePath.Contains("ICSharpCode.SharpZipLib") ||
                                 file.filePath.Contains("AutoUpdate")))
                         {
                             bool backup = File.Exists(fileName);
                             if (backup)//备份旧文件
                             {
-                                if (File.Exists(temspath + ".old"))
+                                if (File.Exists(oldFilePath + ".old"))
                                 {
-                                    File.Delete(temspath + ".old");
+                                    File.Delete(oldFilePath + ".old");
                                 }
 
-                                File.Move(fileName, temspath + ".old");
+                                File.Move(fileName, oldFilePath + ".old");
                             }
                             try
                             {
@@ -531,7 +531,7 @@ namespace Best.EMS.Client.AutoUpdate
                                 File.Delete(fileName);
                                 if (backup)//还原旧文件
                                 {
-                                    File.Move(temspath + ".old", fileName);
+                                    File.Move(oldFilePath + ".old", fileName);
                                 }
                                 SetFail(file);
                                 return;
@@ -568,7 +568,7 @@ namespace Best.EMS.Client.AutoUpdate
             }
             finally
             {
-                evtPerDonwload.Set();//解除主线程阻塞
+                evtPerDownload.Set();//解除主线程阻塞
             }
 
         }
@@ -619,18 +619,18 @@ namespace Best.EMS.Client.AutoUpdate
             string rootpath = AppDomain.CurrentDomain.BaseDirectory;
             filename = filename.Replace(rootpath, "");
             string[] dirstarr = filename.Split(new char[] { '\\' });
-            string divename = "";
+            string dirName = "";
             for (int i = 0; i < dirstarr.Length - 1; i++)
             {
-                if (divename == "")
+                if (dirName == "")
                 {
-                    divename = dirstarr[i];
+                    dirName = dirstarr[i];
                 }
                 else
                 {
-                    divename = Path.Combine(divename, dirstarr[i]);
+                    dirName = Path.Combine(dirName, dirstarr[i]);
                 }
-                string pathName = Path.Combine(rootpath, divename);
+                string pathName = Path.Combine(rootpath, dirName);
                 if (!Directory.Exists(pathName))
                 {
                     Directory.CreateDirectory(pathName);
